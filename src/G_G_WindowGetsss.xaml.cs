@@ -32,7 +32,7 @@ namespace Launcher
 
         /// <summary>
         /// Reports the property of the first object the query returns; if the query returns
-        /// nothing, the fixed fallback is used.
+        /// nothing, or the property is null, the fixed fallback is used.
         /// </summary>
         private string GetMotherboardInfo()
         {
@@ -40,8 +40,7 @@ namespace Launcher
             {
                 foreach (ManagementObject obj in searcher.Get())
                 {
-                    // Throws if the property is null, because ToString is called on the result.
-                    return obj[StringTable.MotherboardProperty()].ToString();
+                    return obj[StringTable.MotherboardProperty()]?.ToString() ?? StringTable.UnknownMotherboard();
                 }
             }
             return StringTable.UnknownMotherboard();

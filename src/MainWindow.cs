@@ -126,6 +126,10 @@ namespace Launcher
         private bool IsProcessRunning(string processName)
         {
             Process[] processes = Process.GetProcessesByName(processName);
+            foreach (Process process in processes)
+            {
+                process.Dispose();
+            }
             return processes.Length > 0;
         }
         /// <summary>
