@@ -51,10 +51,10 @@ namespace Launcher
             // later on the UI thread.
             LoadNewsAsync();
         }
-        private void Init_Launcher(object sender, RoutedEventArgs e)
+        private void DiagnosticsButton_Click(object sender, RoutedEventArgs e)
         {
-            WindowGetsss windowGetsss = new WindowGetsss();
-            windowGetsss.ShowDialog();
+            DiagnosticsWindow diagnosticsWindow = new DiagnosticsWindow();
+            diagnosticsWindow.ShowDialog();
         }
         private async void MainWindow_Loaded(object sender, RoutedEventArgs e)
         {

@@ -6,10 +6,10 @@ using App.Strings;
 
 namespace Launcher
 {
-    public partial class WindowGetsss : Window
+    public partial class DiagnosticsWindow : Window
     {
         private readonly string dataPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), StringTable.DataFileName());
-        public WindowGetsss()
+        public DiagnosticsWindow()
         {
             InitializeComponent();
             PopulateDiagnostics();
@@ -17,9 +17,8 @@ namespace Launcher
 
         private void PopulateDiagnostics()
         {
-            string diagnosticss = StringTable.DiagnosticsHeader() + Environment.MachineName + StringTable.UserNameLabel() + Environment.UserName
-            + StringTable.SystemIdLabel() + GetSystemUUID() + StringTable.MotherboardLabel() + GetMotherboardInfo() + StringTable.RamLabel() + GetRamInfo() + StringTable.GpuLabel() + GetGpuInfo() + StringTable.UserIdLabel() + DataSave() ;
-            Diagnostics.Text = diagnosticss;
+            Diagnostics.Text = StringTable.DiagnosticsHeader() + Environment.MachineName + StringTable.UserNameLabel() + Environment.UserName
+            + StringTable.SystemIdLabel() + GetSystemUUID() + StringTable.MotherboardLabel() + GetMotherboardInfo() + StringTable.RamLabel() + GetRamInfo() + StringTable.GpuLabel() + GetGpuInfo() + StringTable.UserIdLabel() + ReadUserId();
         }
 
         /// <summary>
@@ -87,7 +86,7 @@ namespace Launcher
         /// Reads the id stored in the user-profile file, trimmed; if the file is absent, a fixed
         /// message is returned and nothing is written.
         /// </summary>
-        private string DataSave()
+        private string ReadUserId()
         {
             if (File.Exists(dataPath))
             {
@@ -97,7 +96,7 @@ namespace Launcher
             return StringTable.NoUserIdMessage();
         }
 
-        private void Close(object sender, RoutedEventArgs e)
+        private void CloseButton_Click(object sender, RoutedEventArgs e)
         {
             this.Close();
         }
