@@ -40,7 +40,7 @@ namespace Launcher
             // Sets the button text from the running flag, which starts as false.
             Initialize();
 
-            Statuss.Text = StringTable.TitlePrefix() + Configg.Client_Game_Name;
+            Statuss.Text = StringTable.TitlePrefix() + Config.Client_Game_Name;
 
             Loaded += MainWindow_Loaded;
 
@@ -58,7 +58,7 @@ namespace Launcher
         }
         private async void MainWindow_Loaded(object sender, RoutedEventArgs e)
         {
-            await new Configg(ServerStatusText).UpdateStatusAsync();
+            await new Config(ServerStatusText).UpdateStatusAsync();
         }
         /// <summary>
         /// Any failure, whether network, JSON or an empty reply, is swallowed and leaves the news
@@ -236,7 +236,7 @@ namespace Launcher
 
         private async void RefreshButton_Click(object sender, RoutedEventArgs e)
         {
-            await new Configg(ServerStatusText).UpdateStatusAsync();
+            await new Config(ServerStatusText).UpdateStatusAsync();
         }
 
         private void MinimizeButton_Click(object sender, RoutedEventArgs e)

@@ -10,7 +10,7 @@ namespace Launcher
     /// <summary>
     /// The launcher's settings, and the check of the game server's status.
     /// </summary>
-    public class Configg
+    public class Config
     {
         public static string Client_Game_Name = StringTable.GameName();
         public static string Server_Host = StringTable.ServerHost();
@@ -18,7 +18,7 @@ namespace Launcher
 
         private readonly TextBlock statusText;
 
-        public Configg(TextBlock statusText)
+        public Config(TextBlock statusText)
         {
             this.statusText = statusText;
         }
