@@ -38,9 +38,9 @@ namespace Launcher
             InitDiscordRpc();
             InitializeTimer();
             // Sets the button text from the running flag, which starts as false.
-            Initialize();
+            UpdateLaunchButtonText();
 
-            Statuss.Text = StringTable.TitlePrefix() + Config.Client_Game_Name;
+            TitleText.Text = StringTable.TitlePrefix() + Config.Client_Game_Name;
 
             Loaded += MainWindow_Loaded;
 
@@ -115,10 +115,10 @@ namespace Launcher
         }
         private void Timer_Tick(object sender, EventArgs e)
         {
-            // This local shadows the field: the status text follows any process with this name,
-            // even one not started here, while the button text follows only gameProcess.
-            bool isGameRunning = IsProcessRunning(StringTable.GameProcessName());
-            Status.Text = isGameRunning ? StringTable.StatusRunning() : StringTable.StatusStopped();
+            // The status text follows any process with this name, even one not started here,
+            // while the button text follows only gameProcess.
+            bool isGameProcessRunning = IsProcessRunning(StringTable.GameProcessName());
+            Status.Text = isGameProcessRunning ? StringTable.StatusRunning() : StringTable.StatusStopped();
             // Discord callbacks are pumped here, so they run every 5 seconds on the UI thread.
             DiscordRpc.Discord_RunCallbacks();
             CheckGameStatus();
@@ -141,7 +141,7 @@ namespace Launcher
             if (gameProcess != null && gameProcess.HasExited)
             {
                 isGameRunning = false;
-                Initialize();
+                UpdateLaunchButtonText();
             }
         }
         public void UpdatePresence(string state, string details)
@@ -216,7 +216,7 @@ namespace Launcher
                     // Set only after Process.Start returns; if Start throws, the flag stays false
                     // and the button text is unchanged.
                     isGameRunning = true;
-                    Initialize();
+                    UpdateLaunchButtonText();
                     UpdatePresence(StringTable.PresenceState(), StringTable.PresenceDetails());
                 }
                 else
@@ -229,7 +229,7 @@ namespace Launcher
                 MessageBox.Show(StringTable.GameStartErrorMessage() + ex.Message, StringTable.ErrorCaption(), MessageBoxButton.OK, MessageBoxImage.Error);
             }
         }
-        private void Initialize()
+        private void UpdateLaunchButtonText()
         {
             LaunchToggleButton.Content = isGameRunning ? StringTable.LaunchButtonRunningText() : StringTable.LaunchButtonIdleText();
         }
