@@ -8,12 +8,10 @@ namespace Launcher
     {
         public void InitializeComponent()
         {
-            this.StartupUri = new System.Uri(StringTable.StartupUri(), System.UriKind.Relative);
+            this.StartupUri = new Uri(StringTable.StartupUri(), UriKind.Relative);
         }
 
-        [System.STAThreadAttribute()]
-        [System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [System.CodeDom.Compiler.GeneratedCodeAttribute("PresentationBuildTasks", "4.0.0.0")]
+        [STAThread]
         public static void Main()
         {
             App app = new App();
